@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class CollisionPl : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

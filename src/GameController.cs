@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class GameController : MonoBehaviour
+{
+    void Start()
+    {
+       
+    }
+
+    void Update()
+    {
+        
+    }
+}
