@@ -143,6 +143,7 @@ public class PlayTests
         Play("50", "100 Fire1");
         Assert.Equal(3, mom.stressCount);
         Assert.True(mom.flipFlopYellow.enabled && !mom.flipFlopOrange.enabled);
+        Assert.Equal(new Color(1f, 1f, 1f), mom.GetComponent<Renderer>().material.color);
         Play("10 Fire1");
         Assert.Equal(2, mom.stressCount);
         Assert.True(mom.flipFlopOrange.enabled && !mom.flipFlopRed.enabled);

@@ -220,13 +220,11 @@ namespace UnityEngine
 
         public Quaternion rotation
         {
-            get => Quaternion.AngleAxis(worldAngle, Vector3.forward);
             set => angle = value.zAngle - (parent?.worldAngle ?? 0f);
         }
 
         public Quaternion localRotation
         {
-            get => Quaternion.AngleAxis(angle, Vector3.forward);
             set => angle = value.zAngle;
         }
 
