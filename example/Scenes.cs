@@ -71,10 +71,10 @@ public static partial class Program
             }
         }
 
-        var player1 = Player("Player1", -6f, 1f, pillow, particles);
+        var player1 = Player("Player1", -6f, 1f, pillow);
         player1.AddComponent<Player1>().gameManager = manager;
         player1.transform.GetChild(0).gameObject.AddComponent<MeleeCollision1>().particles = particles;
-        var player2 = Player("Player2", 6f, -1f, pillow, particles);
+        var player2 = Player("Player2", 6f, -1f, pillow);
         player2.AddComponent<Player2>().gameManager = manager;
         player2.transform.GetChild(0).gameObject.AddComponent<MeleeCollision2>().particles = particles;
         manager.player1 = player1.transform;
@@ -119,7 +119,7 @@ public static partial class Program
     }
 
     // A player facing its opponent, with the melee collider just ahead as its child.
-    static GameObject Player(string name, float x, float facing, GameObject pillow, GameObject particles)
+    static GameObject Player(string name, float x, float facing, GameObject pillow)
     {
         var player = Solid(name, x, 0f, null, name);
         player.transform.right = new Vector3(facing, 0f, 0f);
