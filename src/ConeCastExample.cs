@@ -32,7 +32,7 @@ public class ConeCastExample : MonoBehaviour
     }
     void FixedUpdate()
     {
-        RaycastHit2D[] hits = ConeCastExtension.ConeCastAll(physics, transform.position, radius, transform.forward, depth, angle);
+        RaycastHit2D[] hits = ConeCastExtension.ConeCastAll(physics, transform.position, radius, transform.right, depth, angle);
         if (hits.Length != 0)
         {
 

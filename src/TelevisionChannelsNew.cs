@@ -90,6 +90,7 @@ public class TelevisionChannelsNew : MonoBehaviour
         }
         else
         {
+            channels[currentChannelId].mute = true;
             currentChannelId = idx;
             if (channels[currentChannelId].isPlaying)
             {
@@ -98,6 +99,7 @@ public class TelevisionChannelsNew : MonoBehaviour
             }
             else
             {
+                channels[currentChannelId].mute = false;
                 channels[currentChannelId].Play();
             }
         }

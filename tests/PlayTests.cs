@@ -119,7 +119,7 @@ public class PlayTests
     public void APillowBreaksAnItemThatTheNextRoundRestores()
     {
         Game();
-        Park(new Vector3(0f, 6f, 0f));
+        Park(new Vector3(-3f, 8f, 0f));
         var vase = Find("Vase");
         Line("Player1", 6f, 1);
         Play("50", "1 Fire1", "3");
@@ -163,8 +163,10 @@ public class PlayTests
         Assert.True(mom.fezMerda && mom.stressCount == 0 && mom.flipFlopRed.enabled);
         Assert.True(mom.GetComponent<AudioSource>().isPlaying);
         Assert.Empty(InPlay("Pillow"));
-        Play("10 Horizontal=1");
         var manager = Get<GameManager>("GameManager");
+        Play("10 Horizontal=1");
+        Assert.Equal(1, manager.rounds);
+        Play("9 Horizontal2=-1");
         Assert.Equal(2, manager.rounds);
         Assert.Equal(0, manager.player1Victories + manager.player2Victories);
         Assert.True(!mom.fezMerda && mom.stressCount == 4 && !mom.flipFlopRed.enabled);
@@ -209,6 +211,13 @@ public class PlayTests
             Assert.NotSame(left, now);
             left = now;
         }
+        // The clips of the channels left behind end; one chosen again is heard.
+        foreach (var c in channels.Where(c => c != left))
+        {
+            c.Stop();
+        }
+        Play("50", "1 Fire1", "16", "26");
+        Assert.Single(channels, c => c.isPlaying && !c.mute);
     }
 
     [Fact]
