@@ -19,11 +19,11 @@ public class CameraBehaviour : MonoBehaviour
 
         Vector3 A = this.Player1.transform.position; 
         Vector3 B = this.Player2.transform.position;
-        // Phase 2: get the distance between player 1 and player 2:
+        // Get the distance between player 1 and player 2:
         distance = (B - A).magnitude/2;
         transform.position = new Vector3(GetPoint().x, GetPoint().y, transform.position.z);
 
-        // Phase 3a: As the distance increases, shift the camera view:
+        // As the distance increases, shift the camera view:
         if (gameObject.GetComponent<Camera>().orthographicSize > 4.99f && distance > 5)
         {
             gameObject.GetComponent<Camera>().orthographicSize = distance;
