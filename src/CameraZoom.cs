@@ -6,13 +6,13 @@ public class CameraZoom : MonoBehaviour
     public bool mouseWheelZoom = false;
     [Range(1, 18)]
     public int zoomLvl = 1;
-    PixelPerfectCamera c;
+    PixelPerfectCamera pixelPerfectCamera;
 
     void OnEnable()
     {
-        c = GetComponent<PixelPerfectCamera>();
-        c.refResolutionX = Screen.width / 10 * zoomLvl;
-        c.refResolutionY = Screen.height / 10 * zoomLvl;
+        pixelPerfectCamera = GetComponent<PixelPerfectCamera>();
+        pixelPerfectCamera.refResolutionX = Screen.width / 10 * zoomLvl;
+        pixelPerfectCamera.refResolutionY = Screen.height / 10 * zoomLvl;
     }
     void Update()
     {
@@ -32,8 +32,8 @@ public class CameraZoom : MonoBehaviour
                 zoomLvl -= 1;
             }
         }
-        c.refResolutionX = Screen.width / 10 * zoomLvl;
-        c.refResolutionY = Screen.height / 10 * zoomLvl;
+        pixelPerfectCamera.refResolutionX = Screen.width / 10 * zoomLvl;
+        pixelPerfectCamera.refResolutionY = Screen.height / 10 * zoomLvl;
 
     }
 }

@@ -30,10 +30,10 @@ public class TelevisionChannelsNew : MonoBehaviour
         // This source plays only the switching sound, so its clip length sets the wait in
         // changeChannel.
         source.clip = channelChange;
-        foreach (var ad in channels)
+        foreach (var channel in channels)
         {
-            ad.Stop();
-            ad.volume = volumeMaster;
+            channel.Stop();
+            channel.volume = volumeMaster;
         }
         source.volume = volumeMaster;
     }
