@@ -126,8 +126,6 @@ public static class ConeCastExtension
                 }
             }
         }
-        RaycastHit2D[] coneHitsArray = new RaycastHit2D[coneHits.Count];
-        coneHitsArray = coneHits.ToArray();
-        return coneHitsArray;
+        return coneHits.ToArray();
     }
 }

@@ -63,8 +63,7 @@ public class Shoot : MonoBehaviour
     }
     public void Fire(Vector3 direction, float bulletSpeed)
     {
-        Rigidbody2D shootMyBullet;
-        shootMyBullet = Instantiate(bullet2D, transform.position + transform.right, Quaternion.identity);
+        Rigidbody2D shootMyBullet = Instantiate(bullet2D, transform.position + transform.right, Quaternion.identity);
 
         float BulletAngle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
         shootMyBullet.transform.localRotation = Quaternion.AngleAxis(BulletAngle, Vector3.forward);
