@@ -135,11 +135,11 @@ public class GameManager : MonoBehaviour
 
     public void StartGame()
     {
-        this.gameObject.GetComponent<GameManager>().player1.GetComponent<Player1>().enabled = true;
-        this.gameObject.GetComponent<GameManager>().player2.GetComponent<Player2>().enabled = true;
-        this.gameObject.GetComponent<GameManager>().mom.GetComponent<AI>().enabled = true;
-        this.gameObject.GetComponent<GameManager>().player1.GetComponent<Shoot>().enabled = true;
-        this.gameObject.GetComponent<GameManager>().player2.GetComponent<Shoot>().enabled = true;
+        player1.GetComponent<Player1>().enabled = true;
+        player2.GetComponent<Player2>().enabled = true;
+        mom.GetComponent<AI>().enabled = true;
+        player1.GetComponent<Shoot>().enabled = true;
+        player2.GetComponent<Shoot>().enabled = true;
     }
 
     void RestartRound(int _round, int i)
