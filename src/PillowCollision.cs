@@ -50,7 +50,7 @@ public class PillowCollision : MonoBehaviour
                 collision.gameObject.GetComponent<AudioSource>().Play();
                 collision.gameObject.GetComponent<ConeCastExample>().fezMerda = true;
                 collision.gameObject.GetComponent<ConeCastExample>().stressCount = 0;
-                var p = Instantiate(particles, new Vector3(this.transform.position.x, this.transform.position.y, -2), Quaternion.identity);
+                Instantiate(particles, new Vector3(this.transform.position.x, this.transform.position.y, -2), Quaternion.identity);
                 Destroy(this.gameObject);
                 
             }
@@ -62,7 +62,7 @@ public class PillowCollision : MonoBehaviour
                     collision.gameObject.GetComponent<AudioSource>().Play();
                 }
 
-                var p = Instantiate(particles, new Vector3(this.transform.position.x, this.transform.position.y, -2), Quaternion.identity);
+                Instantiate(particles, new Vector3(this.transform.position.x, this.transform.position.y, -2), Quaternion.identity);
 
                 Destroy(this.gameObject);
 
@@ -93,7 +93,7 @@ public class PillowCollision : MonoBehaviour
 
                 collision.gameObject.GetComponent<ConeCastExample>().fezMerda = true;
                 collision.gameObject.GetComponent<ConeCastExample>().stressCount = 0;
-                var p = Instantiate(particles, new Vector3(this.transform.position.x, this.transform.position.y, -2), Quaternion.identity);
+                Instantiate(particles, new Vector3(this.transform.position.x, this.transform.position.y, -2), Quaternion.identity);
                 Destroy(this.gameObject);
                 
             }
@@ -105,7 +105,7 @@ public class PillowCollision : MonoBehaviour
                     collision.gameObject.GetComponent<AudioSource>().Play();
                 }
 
-                var p = Instantiate(particles, new Vector3(this.transform.position.x, this.transform.position.y, -2), Quaternion.identity);
+                Instantiate(particles, new Vector3(this.transform.position.x, this.transform.position.y, -2), Quaternion.identity);
                 
                 Destroy(this.gameObject);
 
